@@ -11,17 +11,9 @@ namespace Verbs_Gujarati.Phone
 {
     public class PlatformServices : IPlatformServices, ISystemResourcesProvider
     {
-        // One thread plays the phone's main thread, so every call is already on it.
-        public bool IsInvokeRequired => false;
-
         public string RuntimePlatform => "Phone";
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
-
-        public void BeginInvokeOnMainThread(Action action)
-        {
-            action();
-        }
 
         public Assembly[] GetAssemblies()
         {
@@ -48,6 +40,8 @@ namespace Verbs_Gujarati.Phone
             return new ResourceDictionary();
         }
 
+        public bool IsInvokeRequired => throw new NotSupportedException();
+        public void BeginInvokeOnMainThread(Action action) => throw new NotSupportedException();
         public Ticker CreateTicker() => throw new NotSupportedException();
         public string GetHash(string input) => throw new NotSupportedException();
         public string GetMD5Hash(string input) => throw new NotSupportedException();
