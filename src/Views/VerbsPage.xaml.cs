@@ -21,7 +21,16 @@ namespace Verbs_Gujarati.Views
         {
             // The saved language lives under the "token" key; null means none was ever saved, so
             // the list stays empty until the picker fires.
-            var id = await SecureStorage.GetAsync("token");
+            string id = null;
+            try
+            {
+                id = await SecureStorage.GetAsync("token");
+            }
+            catch (Exception)
+            {
+                // No secure store on this device: start as if nothing was saved; picking a language
+                // shows the alert when saving fails.
+            }
             if(id!=null)
             {
                 GetDataBindingByLanguage(id);
@@ -35,13 +44,18 @@ namespace Verbs_Gujarati.Views
                 // Any saved value other than "Gujarati" takes the Hindi branch.
                 if (id == "Gujarati")
                 {
-                    dataGuj = new List<VerbsModel>();
+                    var loading = dataGuj = new List<VerbsModel>();
                     MockDataStore verbsService = new MockDataStore();
                     lpleasewait.IsVisible = true;
                     indicator.IsEnabled = true;
                     indicator.IsRunning = true;
                     lpleasewait.Text = "Please Wait";
                     var verby = await verbsService.GetVerbs();
+                    if (loading != dataGuj)
+                    {
+                        // A later load has replaced dataGuj and fills the list.
+                        return;
+                    }
 
 
                     dataGuj.Clear();
@@ -70,13 +84,18 @@ namespace Verbs_Gujarati.Views
                 {
 
 
-                    dataGuj = new List<VerbsModel>();
+                    var loading = dataGuj = new List<VerbsModel>();
                     MockDataStore verbsService = new MockDataStore();
                     lpleasewait.IsVisible = true;
                     indicator.IsEnabled = true;
                     indicator.IsRunning = true;
                     lpleasewait.Text = "Please Wait";
                     var verby = await verbsService.GetVerbs();
+                    if (loading != dataGuj)
+                    {
+                        // A later load has replaced dataGuj and fills the list.
+                        return;
+                    }
 
 
                     dataGuj.Clear();

@@ -21,14 +21,22 @@ namespace Verbs_Gujarati.Tests
         }
 
         [Fact]
-        public async Task StartFillsTheListInTheSavedLanguage()
+        public void StartFillsTheListInTheSavedLanguage()
         {
-            await SecureStorage.SetAsync("token", "Hindi");
+            var token = Path.Combine(AppContext.BaseDirectory, "SecureStorage", "token");
+            Directory.CreateDirectory(Path.GetDirectoryName(token));
+            File.WriteAllText(token, "Hindi");
             var rows = Rows(Program.Start());
 
             Assert.Equal(10, rows.Count);
             Assert.Equal("जाना", rows[0].Gujarati);
             Assert.All(rows, row => Assert.Equal("Hindi", row.Language));
+
+            // A store that can't be read, here held by another, leaves the list empty instead of crashing.
+            using (File.Open(token, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Assert.Null(Program.List(Program.Start()).ItemsSource);
+            }
         }
 
         [Fact]
