@@ -23,7 +23,6 @@ namespace Verbs_Gujarati.Services
 
         public async Task<List<Verbs>> GetVerbs()
         {
-            var json = new List<Verbs>();
             using (var stream = await FileSystem.OpenAppPackageFileAsync(filename))
             {
                 using (var reader = new System.IO.StreamReader(stream))
