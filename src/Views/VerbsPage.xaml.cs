@@ -145,7 +145,7 @@ namespace Verbs_Gujarati.Views
 
             // Filtering starts from dataGuj each time, so clearing the text brings back the full
             // list.
-            verbdatalist.ItemsSource = verbs.ToList();
+            verbdatalist.ItemsSource = verbs;
             indicator.IsRunning = false;
             indicator.IsEnabled = false;
             lpleasewait.IsVisible = false;
