@@ -21,28 +21,28 @@ namespace Verbs_Gujarati.Views
         {
             // The saved language lives under the "token" key; null means none was ever saved, so
             // the list stays empty until the picker fires.
-            string id = null;
+            string language = null;
             try
             {
-                id = await SecureStorage.GetAsync("token");
+                language = await SecureStorage.GetAsync("token");
             }
             catch (Exception)
             {
                 // No secure store on this device: start as if nothing was saved; picking a language
                 // shows the alert when saving fails.
             }
-            if(id!=null)
+            if(language!=null)
             {
-                GetDataBindingByLanguage(id);
+                GetDataBindingByLanguage(language);
             }
         }
         public List<VerbsModel> dataGuj { get; set; }
-        async void GetDataBindingByLanguage(string id)
+        async void GetDataBindingByLanguage(string language)
         {
-            if (id != null)
+            if (language != null)
             {
                 // Any saved value other than "Gujarati" takes the Hindi branch.
-                if (id == "Gujarati")
+                if (language == "Gujarati")
                 {
                     var loading = dataGuj = new List<VerbsModel>();
                     MockDataStore verbsService = new MockDataStore();
@@ -178,20 +178,20 @@ namespace Verbs_Gujarati.Views
         async void picker_SelectedIndexChanged(object sender, EventArgs e)
         {
 
-            var tokenkey = string.Empty;
+            var language = string.Empty;
             var pic = (Picker)sender;
             int index = pic.SelectedIndex;
             // SelectedIndex is -1 when nothing is chosen; indexing Items with it would throw, so
-            // the key becomes null instead.
-            tokenkey = index != -1 ? pic.Items[index] : null;
+            // the language becomes null instead.
+            language = index != -1 ? pic.Items[index] : null;
 
 
-            if (index != -1 && tokenkey!=null)
+            if (index != -1 && language!=null)
             {
 
                 // Not awaited: loading and saving the choice run side by side, so the list can
                 // fill before the language is stored.
-                GetDataBindingByLanguage(tokenkey);
+                GetDataBindingByLanguage(language);
 
 
                 try
@@ -199,7 +199,7 @@ namespace Verbs_Gujarati.Views
 
                     // Storing the picker text means the value read back at startup is "Gujarati"
                     // or "Hindi", matching the check in GetDataBindingByLanguage.
-                    await SecureStorage.SetAsync("token", tokenkey);
+                    await SecureStorage.SetAsync("token", language);
 
 
 
